@@ -107,9 +107,8 @@ namespace Z {
             _RewardedVideoId_iOS = "Rewarded Video ID Goes Here";
 
 
-            // These iOS fields get Android wording here, unlike their initialisers.
-            _RateLink_iOS = "Rate Link for Android Goes Here";
-            _MoreAppLink_iOS = "MoreApp Link for Android Goes Here";
+            _RateLink_iOS = "Rate Link for iOS Goes Here";
+            _MoreAppLink_iOS = "MoreApp Link for iOS Goes Here";
 
             _Facebook_link = "facebook page link Goes Here";
             _Twitter_link = "twitter profile link Goes Here";
