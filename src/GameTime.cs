@@ -103,6 +103,9 @@ public class GameTime : MonoBehaviour {
         // "#.##" rounds to two places, e.g. 12.345 gives "12.35", so this returns 35; 12.3 gives
         // 3, not 30.
         string _s = n.ToString("#.##", CultureInfo.InvariantCulture);
+        // A whole number has no "." and so no fractional digits.
+        if (_s.IndexOf(".") < 0)
+            return 0;
         return int.Parse(_s.Substring(_s.IndexOf(".") + 1));
     }
 
