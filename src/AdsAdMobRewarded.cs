@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using GoogleMobileAds;
 using GoogleMobileAds.Api;
-using AdsTypes;
-using AdUnitID;
 
 /// <summary>
 /// Rewarded video through the plugin's shared RewardBasedVideoAd instance. Readiness is kept in the

@@ -1,7 +1,5 @@
 using UnityEngine;
 using GoogleMobileAds.Api;
-using AdUnitID;
-using AdsTypes;
 
 namespace Z
 {

@@ -6,7 +6,6 @@
 using UnityEngine;
 using GoogleMobileAds;
 using GoogleMobileAds.Api;
-using AdUnitID;
 using System;
 
 namespace Z

@@ -1,0 +1,4 @@
+/// <summary>
+/// How a level ended; GamePlayManager shows the matching dialog.
+/// </summary>
+public enum GameOverState { Success, Fail };
