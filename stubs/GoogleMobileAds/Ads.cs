@@ -81,7 +81,7 @@ namespace GoogleMobileAds
         void Update()
         {
             var due = answers.Where(a => a.frame < Engine.frameCount).ToArray();
-            answers.RemoveAll(due.Contains);
+            answers.RemoveAll(a => a.frame < Engine.frameCount);
             foreach (var a in due)
                 a.answer();
         }
