@@ -72,7 +72,11 @@ public class AdsAdMobRewarded : RewardedAdsBehaviour
 	private void requestVideoInterstitial ()
 	{
 		string admobId = string.Empty;
+#if UNITY_IOS
+		admobId = m_iosGameId;
+#else
 		admobId = m_androidGameId;
+#endif
 		Debug.Log ("[AdAdMobRewarded]-> requestVideoInterstitial ()-ID:" + admobId);
 		bool isAnalyticsEnabled;
 		if (Z_DataPrivacy_Dialog.DataPrivacyConcentStatus == Z_DataPrivacyConcent.optedIn) {
@@ -82,7 +86,7 @@ public class AdsAdMobRewarded : RewardedAdsBehaviour
 		}
 
 		GoogleMobileAds.Api.Mediation.AdColony.AdColonyMediationExtras adColonyMediationExtras = new GoogleMobileAds.Api.Mediation.AdColony.AdColonyMediationExtras ();
-		adColonyMediationExtras.SetGDPRRequired (isAnalyticsEnabled);	
+		adColonyMediationExtras.SetGDPRRequired (true);	
 		if (isAnalyticsEnabled)
 			adColonyMediationExtras.SetGDPRConsentString ("1"); // 1==optedIn	
 		// "npa" is 1 for every status except optedIn, which asks for non-personalised ads.

@@ -43,7 +43,7 @@ public class AdsEarlyInitilizations : MonoBehaviour
 		AppLovin.SetHasUserConsent (_hasDataPrivacyConcent);
 
 		Chartboost.RestrictDataCollection (true);
-		UnityAds.SetGDPRConsentMetaData (true);
+		UnityAds.SetGDPRConsentMetaData (_hasDataPrivacyConcent);
 
 		Debug.Log ("Data Privacy Updated :" + _hasDataPrivacyConcent);
 	}

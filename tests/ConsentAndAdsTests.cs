@@ -44,7 +44,9 @@ public class ConsentAndAdsTests : GameTest
         Engine.Frame(0.1f);
         Assert.Contains("[AppLovin] SetHasUserConsent True", TakeLog());
         privacy.OptOut();
-        Assert.Contains("[AppLovin] SetHasUserConsent False", TakeLog());
+        string log = TakeLog();
+        Assert.Contains("[AppLovin] SetHasUserConsent False", log);
+        Assert.Contains("[UnityAds] SetGDPRConsentMetaData False", log);
     }
 
     [Fact]
@@ -86,7 +88,10 @@ public class ConsentAndAdsTests : GameTest
 
         Z_DataPrivacy_Dialog.DataPrivacyConcentStatus = Z_DataPrivacyConcent.optedOut;
         new AdsAdMobInterstitial(ZSettings.Instance.GetInterstitialId(), "", false);
-        Assert.Contains("extras: npa=1 mediation: gdpr_required=False\n", TakeLog());
+        new AdsAdMobRewarded(ZSettings.Instance.GetRewadedAdId(), "", false);
+        log = TakeLog();
+        Assert.Contains("1033173712 testDevices: SIMULATOR,YOUR_TEST_DEVICE_ID extras: npa=1 mediation: gdpr_required=True\n", log);
+        Assert.Contains("5224354917 testDevices: SIMULATOR,YOUR_TEST_DEVICE_ID extras: npa=1 mediation: gdpr_required=True\n", log);
     }
 
     [Fact]

@@ -63,8 +63,10 @@ public class ManagersTests : GameTest
     public void EachLevelLoadSetsUpTheListenerAndNothingPlaysWhileSwitchedOff()
     {
         Scenes.LoadLoaderScene();
+        Singleton<ZAudioManager>.Instance.PlayMusic(new AudioClip { name = "intro" });
         Engine.Frame(0.1f);
         Assert.Equal("AudioListener", Object.FindObjectOfType<AudioListener>().gameObject.name);
+        Assert.Contains("Play intro at volume 1, looping", TakeLog());
 
         Scenes.LoadGameScene();
         GameObject camera = Object.FindObjectOfType<Camera>().gameObject;

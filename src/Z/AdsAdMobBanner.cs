@@ -45,7 +45,11 @@ namespace Z
 		{
 			base.Init ();
 			string admobId = string.Empty;
+#if UNITY_IOS
+			admobId = m_iosGameId;
+#else
 			admobId = m_androidGameId;
+#endif
 			bannerView = new BannerView (admobId, AdSize.SmartBanner, AdPosition.Top);
 			print ("[AdmobBanner]-> InstentiateBanner ()-- ID:" + admobId);
 			bannerView.OnAdLoaded += HandleAdLoaded;

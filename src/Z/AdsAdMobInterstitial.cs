@@ -50,7 +50,11 @@ namespace Z
 			{
 			base.Init ();
 			string admobId = string.Empty;
+#if UNITY_IOS
+			admobId = m_iosGameId;
+#else
 			admobId = m_androidGameId;
+#endif
 
 			Debug.Log ("[AdsAdMobInterstitial]-> instantiateInterstitital ()-ID:" + admobId);
 			interstitial = new InterstitialAd (admobId);
@@ -91,7 +95,7 @@ namespace Z
 			GoogleMobileAds.Api.Mediation.AdColony.AdColonyMediationExtras adColonyMediationExtras = new GoogleMobileAds.Api.Mediation.AdColony.AdColonyMediationExtras ();
 			// AdColony gets the choice through its own extras. The consent string is added only
 			// when the player opted in.
-			adColonyMediationExtras.SetGDPRRequired (isAnalyticsEnabled);
+			adColonyMediationExtras.SetGDPRRequired (true);
 
 			if (isAnalyticsEnabled)
 				adColonyMediationExtras.SetGDPRConsentString ("1"); // 1==optedIn

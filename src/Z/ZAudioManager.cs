@@ -188,7 +188,7 @@ namespace Z {
                 _backgroundSource.loop = true;
                 if(_BgAudioClip != null)
                 {
-                	PlayMusic();
+                	PlayMusic(_BgAudioClip);
                 }
                 
             }

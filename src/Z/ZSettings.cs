@@ -125,7 +125,7 @@ namespace Z {
 
 
         /// <summary>
-        /// Always returns the Android value, whatever the platform.
+        /// Returns the iOS value on an iOS build, else the Android value.
         /// </summary>
         public string Admob_App_Id 
         {
@@ -133,7 +133,11 @@ namespace Z {
             {
                
                 string _AppId = string.Empty;
+#if UNITY_IOS
+                _AppId = Admob_App_Id_iOS;
+#else
                 _AppId = Admob_App_Id_Android;
+#endif
                 
                 return _AppId;
             }
@@ -319,7 +323,11 @@ namespace Z {
         public string GetBundleId() {
             string _BundleName = string.Empty;
            
+#if UNITY_IOS
+                _BundleName = _BundleId_iOS;
+#else
                 _BundleName = _BundleId_Android;
+#endif
           
             return _BundleName;
         }
@@ -331,28 +339,44 @@ namespace Z {
             
                 // Reads from the shared Instance, not this object, unlike GetBundleId and the link
                 // getters.
+#if UNITY_IOS
+                _id = Instance._BannerId_iOS;
+#else
                 _id = Instance._BannerId_Android;
+#endif
            
             return _id;
         }
         public string GetInterstitialId() {
             string _id = string.Empty;
            
+#if UNITY_IOS
+                _id = Instance._InterstitialId_iOS;
+#else
                 _id = Instance._InterstitialId_Android;
+#endif
            
             return _id;
         }
         public string GetInterstitial_2_Id() {
             string _id = string.Empty;
             
+#if UNITY_IOS
+                _id = Instance._Interstitial_2_Id_iOS;
+#else
                 _id = Instance._Interstitial_2_Id_Android;
+#endif
             
             return _id;
         }
         public string GetRewadedAdId() {
             string _id = string.Empty;
           
+#if UNITY_IOS
+                _id = Instance._RewardedVideoId_iOS;
+#else
                 _id = Instance._RewardedVideoId_Android;
+#endif
           
             return _id;
         }
@@ -360,7 +384,11 @@ namespace Z {
         public string GetRateUsLink() {
             string _link = string.Empty;
            
+#if UNITY_IOS
+                _link = _RateLink_iOS;
+#else
                 _link = _RateLink_Android;
+#endif
             
             return _link;
         }
@@ -368,7 +396,11 @@ namespace Z {
         public string GetMoreAppsLink() {
             string _link = string.Empty;
            
+#if UNITY_IOS
+                _link = _MoreAppLink_iOS;
+#else
                 _link = _MoreAppLink_Android;
+#endif
             
             return _link;
         }
