@@ -23,49 +23,48 @@ public class Environment : MonoBehaviour {
 	}
 
     public void SetEnvoinmentAccordingToLevel(){
-		// Reads the "level" key; if GameConstants.keyForLevel differs, an unset key gives 0 and
-		// hits default.
-		switch(PlayerPrefs.GetInt("level")){
+		// An unset level reads 0 and hits default.
+		switch(PlayerPrefs.GetInt(GameConstants.keyForLevel)){
 		case 1: 
-			ChangeEnvironment(global::Environment.EnvironmentStates.sunnyFoggy);
+			ChangeEnvironment(EnvironmentStates.sunnyFoggy);
 			break;
 			
 		case 2: 
-			ChangeEnvironment(global::Environment.EnvironmentStates.sunnyFoggy);
+			ChangeEnvironment(EnvironmentStates.sunnyFoggy);
 			
 			break;
 			
 		case 3: 
-			ChangeEnvironment(global::Environment.EnvironmentStates.sunnyFoggy);
+			ChangeEnvironment(EnvironmentStates.sunnyFoggy);
 			break;
 			
 		case 4: 
-			ChangeEnvironment(global::Environment.EnvironmentStates.sunnyFoggy);
+			ChangeEnvironment(EnvironmentStates.sunnyFoggy);
 			break;
 			
 		case 5: 
-			ChangeEnvironment(global::Environment.EnvironmentStates.nightFoggy);
+			ChangeEnvironment(EnvironmentStates.nightFoggy);
 			break;
 			
 		case 6: 
-			ChangeEnvironment(global::Environment.EnvironmentStates.nightFoggy);
+			ChangeEnvironment(EnvironmentStates.nightFoggy);
 			break;
 			
 		case 7: 
-			ChangeEnvironment(global::Environment.EnvironmentStates.sunnyFoggy);
+			ChangeEnvironment(EnvironmentStates.sunnyFoggy);
 			break;
 			
 		case 8: 
-			ChangeEnvironment(global::Environment.EnvironmentStates.sunnyFoggy);
+			ChangeEnvironment(EnvironmentStates.sunnyFoggy);
 			
 			break;
 			
 		case 9: 
-			ChangeEnvironment(global::Environment.EnvironmentStates.nightFoggy);
+			ChangeEnvironment(EnvironmentStates.nightFoggy);
 			break;
 			
 		case 10: 
-			ChangeEnvironment(global::Environment.EnvironmentStates.nightFoggy);
+			ChangeEnvironment(EnvironmentStates.nightFoggy);
 			break;
 			
 		// Levels 11 to 20 leave the environment as it is.
@@ -101,7 +100,7 @@ public class Environment : MonoBehaviour {
 			
 			
 		default:
-			ChangeEnvironment(global::Environment.EnvironmentStates.sunnyFoggy);
+			ChangeEnvironment(EnvironmentStates.sunnyFoggy);
 			break;
 			
 		}
