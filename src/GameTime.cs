@@ -93,8 +93,7 @@ public class GameTime : MonoBehaviour {
         }
 
         s = s + ((int)seconds) + ":";
-        int d = FractionalPart(levelTimeRemaining);
-        s += d;
+        s += FractionalPart(levelTimeRemaining);
         timeText.text = s;
         ScaleBar();
     }
@@ -118,18 +117,16 @@ public class GameTime : MonoBehaviour {
     void ScaleBar() {
         if (timeBar != null)
         {
-            Vector3 _imageScale = timeBar.rectTransform.localScale;
             // Fill goes from 1 at the start to 0 at timeout, e.g. 60 left of 120 gives 0.5.
-            _imageScale.x = levelTimeRemaining / levelTime;
-			timeBar.GetComponent<Image>().fillAmount = _imageScale.x;
+			timeBar.fillAmount = levelTimeRemaining / levelTime;
         }
     }
     void setLevelTime()
     {
-        int i = PlayerPrefs.GetInt(GameConstants.keyForLevel);
+        int level = PlayerPrefs.GetInt(GameConstants.keyForLevel);
         // For a level above 11, levelTime stays at its inspector value.
-        if(i <= secondsPerLevel.Length) {
-            levelTime = (secondsPerLevel[i - 1]);
+        if(level <= secondsPerLevel.Length) {
+            levelTime = secondsPerLevel[level - 1];
             
         }
         levelTimeRemaining = levelTime;

@@ -53,7 +53,7 @@ namespace UnityEngine
         public GameObject(string name)
         {
             this.name = name;
-            transform = new RectTransform { gameObject = this };
+            transform = new Transform { gameObject = this };
             components.Add(transform);
             Engine.objects.Add(this);
         }
@@ -112,14 +112,6 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 position { get; set; }
-    }
-
-    /// <summary>
-    /// Every object's transform here, so that UI components can hand theirs out.
-    /// </summary>
-    public class RectTransform : Transform
-    {
-        public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
     }
 
     public class Behaviour : Component

@@ -1,20 +1,12 @@
 // Stand-in for Unity's UI components: plain state, nothing drawn.
 namespace UnityEngine.UI
 {
-    public class Graphic : MonoBehaviour
-    {
-        public RectTransform rectTransform
-        {
-            get { return (RectTransform)transform; }
-        }
-    }
-
-    public class Text : Graphic
+    public class Text : MonoBehaviour
     {
         public string text { get; set; } = string.Empty;
     }
 
-    public class Image : Graphic
+    public class Image : MonoBehaviour
     {
         public float fillAmount { get; set; } = 1f;
     }
