@@ -17,9 +17,6 @@ public class DistanceUpdater : MonoBehaviour
     void Update()
     {
         distance = distanceScript.distanceCovered;
-        string _s = string.Empty;
-        _s += (int)distance;
-        _s += " m";
-        _text.text = _s;
+        _text.text = (int)distance + " m";
     }
 }
